@@ -20,7 +20,8 @@ public class ShopGradeTests
     [Fact]
     public void MissingOrBadShopIdShowsTheErrorAlert()
     {
-        Assert.Matches("alert\\(\"System.ArgumentNullException", Site.Get("YX_Shop/YX_ShopGrade.aspx"));
+        // the whole exception text, line breaks included, stands in one JavaScript string
+        Assert.Matches("alert\\(\"System.ArgumentNullException(\\\\.|[^\"\\\\\r\n])*\\\\n(\\\\.|[^\"\\\\\r\n])*\"\\);", Site.Get("YX_Shop/YX_ShopGrade.aspx"));
         Assert.Matches("alert\\(\"System.FormatException", Site.Get("YX_Shop/YX_ShopGrade.aspx?shopid=abc"));
     }
 }

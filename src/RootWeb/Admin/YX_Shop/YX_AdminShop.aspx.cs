@@ -9,12 +9,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using ChangeHope;
-using CHP.DbControlProvider;
 
 using CHP.ProductPages;
 using System.Collections.Generic; 
-using CHP.Admin;
-using CHP.UserControls;
 
 
 public partial class Admin_YX_Shop_YX_AdminShop : System.Web.UI.Page

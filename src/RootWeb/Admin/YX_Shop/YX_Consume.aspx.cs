@@ -396,14 +396,14 @@ public partial class Admin_YX_shop_YX_Consume : System.Web.UI.Page
         if (!pds.IsFirstPage)
         {
 
-            prevs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + (Convert.ToInt32(i) - 1);
+            prevs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + (Convert.ToInt32(i) - 1) + "&falg=shop";
         }
-        starts.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=1";
+        starts.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=1&falg=shop";
         if (!pds.IsLastPage)
         {
-            nexts.NavigateUrl = Request.CurrentExecutionFilePath + "?ipages=" + (Convert.ToInt32(i) + 1).ToString();
+            nexts.NavigateUrl = Request.CurrentExecutionFilePath + "?ipages=" + (Convert.ToInt32(i) + 1).ToString() + "&falg=shop";
         }
-        maxs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + pds.PageCount;
+        maxs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + pds.PageCount + "&falg=shop";
 
 
         for (i = 1; i < pds.PageCount + 1; i++)
@@ -506,14 +506,14 @@ public partial class Admin_YX_shop_YX_Consume : System.Web.UI.Page
         if (!pds.IsFirstPage)
         {
 
-            prevs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + (Convert.ToInt32(i) - 1);
+            prevs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + (Convert.ToInt32(i) - 1) + "&falg=shop";
         }
-        starts.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=1";
+        starts.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=1&falg=shop";
         if (!pds.IsLastPage)
         {
-            nexts.NavigateUrl = Request.CurrentExecutionFilePath + "?ipages=" + (Convert.ToInt32(i) + 1).ToString();
+            nexts.NavigateUrl = Request.CurrentExecutionFilePath + "?ipages=" + (Convert.ToInt32(i) + 1).ToString() + "&falg=shop";
         }
-        maxs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + pds.PageCount;
+        maxs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + pds.PageCount + "&falg=shop";
 
 
         if (!IsPostBack)
