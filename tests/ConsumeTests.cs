@@ -28,7 +28,9 @@ public class ConsumeTests
     public void EditedFeeIsStoredAndOneThatIsNotANumberIsRefused()
     {
         string edit = Page + "?falg=edit&YX_MID=4&names=" + Uri.EscapeDataString("家居") + "&moneys=80";
-        Assert.Contains("alert(\"操作成功\")", Site.Text(Site.Post(edit, ("Text_moeny", "120"), ("But_edit", "修改"))));
+        string stored = Site.Text(Site.Post(edit, ("Text_moeny", "120"), ("But_edit", "修改")));
+        Assert.Contains("alert(\"操作成功\")", stored);
+        Assert.DoesNotContain("注意格式", stored);
         Assert.Equal("120", Fee(4));
         Assert.Contains("alert(\"注意格式\")", Site.Text(Site.Post(edit, ("Text_moeny", "abc"), ("But_edit", "修改"))));
         Assert.Equal("120", Fee(4));
