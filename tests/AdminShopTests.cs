@@ -37,15 +37,9 @@ public class AdminShopTests
         Assert.Contains(">银牌店铺</a>", row[4]);
         Assert.Contains(">推荐</a>", row[5]);
         Assert.Contains(">未推荐</a>", Site.Cells(all, "乙的数码店")[5]);
-        string reging = Site.Get(Page + "?Stat=reging");
-        Assert.Contains("乙的数码店", reging);
-        Assert.DoesNotContain("甲的服装店", reging);
-        string regOk = Site.Get(Page + "?Stat=regOk");
-        Assert.Contains("甲的服装店", regOk);
-        Assert.DoesNotContain("乙的数码店", regOk);
-        string found = Site.Get(Page + "?searchtype=3&keyword=" + Uri.EscapeDataString("书店"));
-        Assert.Contains("丙的书店", found);
-        Assert.DoesNotContain("甲的服装店", found);
+        Site.Shows(Page + "?Stat=reging", "乙的数码店", "甲的服装店");
+        Site.Shows(Page + "?Stat=regOk", "甲的服装店", "乙的数码店");
+        Site.Shows(Page + "?searchtype=3&keyword=" + Uri.EscapeDataString("书店"), "丙的书店", "甲的服装店");
     }
 
     [Fact]

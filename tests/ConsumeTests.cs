@@ -16,12 +16,8 @@ public class ConsumeTests
         Assert.Equal(new[] { "服装", "100" }, Site.Cells(all, "value='1'")[2..4]);
         Assert.Contains("<td>数码</td>", all);
         Assert.DoesNotContain("男装", all);
-        string byId = Site.Get(Page + "?falg=mager&searchtype=1&keyword=2");
-        Assert.Contains("<td>数码</td>", byId);
-        Assert.DoesNotContain("<td>服装</td>", byId);
-        string byName = Site.Get(Page + "?falg=mager&searchtype=2&keyword=" + Uri.EscapeDataString("图"));
-        Assert.Contains("<td>图书</td>", byName);
-        Assert.DoesNotContain("<td>数码</td>", byName);
+        Site.Shows(Page + "?falg=mager&searchtype=1&keyword=2", "<td>数码</td>", "<td>服装</td>");
+        Site.Shows(Page + "?falg=mager&searchtype=2&keyword=" + Uri.EscapeDataString("图"), "<td>图书</td>", "<td>数码</td>");
     }
 
     [Fact]
@@ -52,18 +48,10 @@ public class ConsumeTests
         string all = Site.Get(Page + "?falg=shop");
         Assert.Equal(new[] { "甲的服装店", "服装", "100", "<font Color=red>审核</font>" }, Site.Cells(all, "甲的服装店")[3..7]);
         Assert.Contains("?iPages=1&falg=shop", all);
-        string check = Site.Get(Page + "?falg=shop&Stat=check");
-        Assert.Contains("甲的服装店", check);
-        Assert.DoesNotContain("乙的数码店", check);
-        string uncheck = Site.Get(Page + "?falg=shop&Stat=uncheck");
-        Assert.Contains("乙的数码店", uncheck);
-        Assert.DoesNotContain("甲的服装店", uncheck);
-        string stop = Site.Get(Page + "?falg=shop&Stat=stop");
-        Assert.Contains("甲的停业店", stop);
-        Assert.DoesNotContain("甲的服装店", stop);
-        string found = Site.Get(Page + "?falg=shop&searchtype=2&keyword=" + Uri.EscapeDataString("乙店主"));
-        Assert.Contains("乙的数码店", found);
-        Assert.DoesNotContain("甲的服装店", found);
+        Site.Shows(Page + "?falg=shop&Stat=check", "甲的服装店", "乙的数码店");
+        Site.Shows(Page + "?falg=shop&Stat=uncheck", "乙的数码店", "甲的服装店");
+        Site.Shows(Page + "?falg=shop&Stat=stop", "甲的停业店", "甲的服装店");
+        Site.Shows(Page + "?falg=shop&searchtype=2&keyword=" + Uri.EscapeDataString("乙店主"), "乙的数码店", "甲的服装店");
     }
 
     [Fact]

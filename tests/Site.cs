@@ -46,6 +46,14 @@ public static class Site
         return Regex.Matches(row, "<td>(.*?)</td>", RegexOptions.Singleline).Select(m => m.Groups[1].Value).ToArray();
     }
 
+    // the page at url shows one text and not the other
+    public static void Shows(string url, string shown, string hidden)
+    {
+        string page = Get(url);
+        Assert.Contains(shown, page);
+        Assert.DoesNotContain(hidden, page);
+    }
+
     public static int[] Ids(string html) =>
         Regex.Matches(html, "name=\"YX_CH\" value='(\\d+)'").Select(m => int.Parse(m.Groups[1].Value)).ToArray();
 }

@@ -188,20 +188,25 @@ class SqlServerStandIn
         }
         if (proc)
         {
-            reply.W.Write((byte)0x79);
-            reply.W.Write(0);
+            reply.ReturnStatus();
             reply.Done(0xFE, 0, 0xE0, 0);
         }
     }
 
     class Reply
     {
-        public MemoryStream Buffer = new MemoryStream();
-        public BinaryWriter W;
+        MemoryStream Buffer = new MemoryStream();
+        BinaryWriter W;
 
         public Reply()
         {
             W = new BinaryWriter(Buffer, Encoding.Unicode);
+        }
+
+        public void ReturnStatus()
+        {
+            W.Write((byte)0x79);
+            W.Write(0);
         }
 
         void BVarchar(BinaryWriter w, string text)

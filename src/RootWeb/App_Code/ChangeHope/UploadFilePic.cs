@@ -12,8 +12,8 @@ namespace ChangeHope
     {
         public string _dirUrl = "";
         public string _weburl = "";
-        public string _PicType = "jpg|gif";
-        public int FileLength = 500;   //KB
+        public string _PicType = "";
+        public int FileLength;   //KB
         public string _NewFileName = "";
 
         public void UploadPic(FileUpload file)
