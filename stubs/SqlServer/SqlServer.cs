@@ -75,7 +75,7 @@ class SqlServerStandIn
                     Reply reply = new Reply();
                     if (type == 0x12) reply.PreLogin();
                     else if (type == 0x10) reply.Login();
-                    else if (type == 0x01) Run(db, reply, Encoding.Unicode.GetString(body, BitConverter.ToInt32(body, 0), body.Length - BitConverter.ToInt32(body, 0)), new Dictionary<string, string>(), false);
+                    else if (type == 0x01) Run(db, reply, Encoding.Unicode.GetString(body, AllHeaders(body), body.Length - AllHeaders(body)), new Dictionary<string, string>(), false);
                     else if (type == 0x03) ExecuteSql(db, reply, body);
                     else reply.Done(0xFD, 0x20, 0, 0);
                     reply.Send(stream);
@@ -103,6 +103,12 @@ class SqlServerStandIn
         return body.ToArray();
     }
 
+    // a batch or RPC body starts with ALL_HEADERS, whose first 4 bytes are its length
+    static int AllHeaders(byte[] body)
+    {
+        return BitConverter.ToInt32(body, 0);
+    }
+
     static bool ReadFully(Stream stream, byte[] buffer, int count)
     {
         for (int got = 0, n; got < count; got += n)
@@ -115,7 +121,7 @@ class SqlServerStandIn
     // RPC: sp_executesql with the statement, its declarations, then the named string values
     static void ExecuteSql(SqliteConnection db, Reply reply, byte[] body)
     {
-        int p = BitConverter.ToInt32(body, 0) + 6;
+        int p = AllHeaders(body) + 6;
         List<string> names = new List<string>();
         List<string> values = new List<string>();
         while (p < body.Length)
@@ -130,16 +136,25 @@ class SqlServerStandIn
             {
                 isNull = BitConverter.ToUInt64(body, p) == ulong.MaxValue;
                 p += 8;
-                for (int n; !isNull && (n = BitConverter.ToInt32(body, p)) != 0; p += n) value.Write(body, p += 4, n);
-                if (!isNull) p += 4;
+                while (!isNull)
+                {
+                    int n = BitConverter.ToInt32(body, p);
+                    p += 4;
+                    if (n == 0) break;
+                    value.Write(body, p, n);
+                    p += n;
+                }
             }
             else
             {
                 int n = BitConverter.ToUInt16(body, p);
                 isNull = n == 0xFFFF;
                 p += 2;
-                if (!isNull) value.Write(body, p, n);
-                if (!isNull) p += n;
+                if (!isNull)
+                {
+                    value.Write(body, p, n);
+                    p += n;
+                }
             }
             values.Add(isNull ? null : Encoding.Unicode.GetString(value.ToArray()));
         }
