@@ -16,7 +16,7 @@ public class AdminShopTests
 
     static HttpResponseMessage Login(int userId) => Site.Http.GetAsync(Page + "?YX_FS=Login&YX_MID=" + userId).Result;
 
-    // the member cookie's values, decrypted with the key in web.config where asked
+    // the member cookie's values, decrypted with the key in web.config and the IV before the cipher where asked
     static string Cookie(HttpResponseMessage answer, string name, bool encrypted = true)
     {
         string cookie = answer.Headers.GetValues("Set-Cookie").Single(c => c.StartsWith("YX_VipUser="));
@@ -25,7 +25,8 @@ public class AdminShopTests
         string config = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../src/RootWeb/web.config"));
         using Aes aes = Aes.Create();
         aes.Key = Encoding.UTF8.GetBytes(Regex.Match(config, "key=\"CookieKey\" value=\"([^\"]*)\"").Groups[1].Value);
-        return Encoding.UTF8.GetString(aes.DecryptCbc(Convert.FromBase64String(value), new byte[16]));
+        byte[] data = Convert.FromBase64String(value);
+        return Encoding.UTF8.GetString(aes.DecryptCbc(data[16..], data[..16]));
     }
 
     [Fact]
@@ -39,7 +40,9 @@ public class AdminShopTests
         Assert.Contains(">未推荐</a>", Site.Cells(all, "乙的数码店")[5]);
         Site.Shows(Page + "?Stat=reging", "乙的数码店", "甲的服装店");
         Site.Shows(Page + "?Stat=regOk", "甲的服装店", "乙的数码店");
-        Site.Shows(Page + "?searchtype=3&keyword=" + Uri.EscapeDataString("书店"), "丙的书店", "甲的服装店");
+        string search = Page + "?searchtype=3&keyword=" + Uri.EscapeDataString("书店");
+        Site.Shows(search, "丙的书店", "甲的服装店");
+        Site.Shows(Regex.Match(Site.Get(search), "id=\"start\" href=\"([^\"]+)\"").Groups[1].Value, "丙的书店", "甲的服装店");
     }
 
     [Fact]
@@ -57,7 +60,7 @@ public class AdminShopTests
     public void DeleteRemovesTheShopAndSetsItsOwnerBackToRankOne()
     {
         Assert.Equal("2", Cookie(Login(4), "CH_userrank"));
-        Site.Get(Page + "?YX_FS=Del&YX_MID=4");
+        Site.Get(Page + "?YX_FS=Del&YX_MID=40000");
         Assert.DoesNotContain("丁的家居店", Site.Get(Page));
         Assert.Equal("1", Cookie(Login(4), "CH_userrank"));
     }
@@ -88,6 +91,7 @@ public class AdminShopTests
         Assert.EndsWith("/vipuser/default_vip.aspx", answer.Headers.Location.ToString());
         Assert.Equal("1", Cookie(answer, "CH_userid", false));
         Assert.Equal("甲店主", Cookie(answer, "CH_username"));
+        Assert.NotEqual(Cookie(answer, "CH_username", false), Cookie(Login(1), "CH_username", false));
         Assert.Equal("2", Cookie(answer, "CH_userrank"));
         var none = Login(999);
         Assert.Equal(HttpStatusCode.OK, none.StatusCode);

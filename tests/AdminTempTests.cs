@@ -60,7 +60,7 @@ public class AdminTempTests
     [Fact]
     public void DeleteRemovesTheTemplate()
     {
-        Site.Get(Page + "?YX_FS=Del&YX_MID=4");
+        Site.Get(Page + "?YX_FS=Del&YX_MID=40000");
         Assert.DoesNotContain("删除模板", Site.Get(Page));
     }
 

@@ -74,8 +74,11 @@ public class ConsumeTests
     [Fact]
     public void BatchApprovalApprovesTheCheckedShopsWhoseOwnersCanPay()
     {
-        Site.Post(Page + "?falg=shop", ("YX_CH", "5"), ("YX_CH", "6"), ("But_check", "审核选中的店铺"));
+        // 庚店主 has 100 and two waiting shops, 4 and 14, whose fee is 50; shop 99999 is gone
+        Site.Post(Page + "?falg=shop", ("YX_CH", "5"), ("YX_CH", "6"), ("YX_CH", "4"), ("YX_CH", "99999"), ("But_check", "审核选中的店铺"));
         Assert.Contains("red>审核<", Shop(5));
         Assert.Contains("Gray>未审核<", Shop(6));
+        Assert.Contains("red>审核<", Shop(4));
+        Assert.DoesNotContain("余额不足", Site.Get(Page + "?falg=start&YX_MID=14"));
     }
 }

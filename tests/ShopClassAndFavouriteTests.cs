@@ -33,10 +33,10 @@ public class ShopClassAndFavouriteTests
     [Fact]
     public void DeletingOneAndTheCheckedRemovesThemAndNoneCheckedRemovesNothing()
     {
-        Site.Get(Page + "?YX_FS=Del&YX_MID=25");
+        Site.Get(Page + "?YX_FS=Del&YX_MID=40000");
         Site.Post(Page, ("YX_CH", "24"), ("YX_CH", "23"), ("DropDownList1", "0"), ("Button2", "执行"));
         string list = Site.Get(Page);
-        Assert.Empty(Site.Ids(list).Intersect(new[] { 23, 24, 25 }));
+        Assert.Empty(Site.Ids(list).Intersect(new[] { 23, 24, 40000 }));
         Site.Post(Page, ("DropDownList1", "0"), ("Button2", "执行"));
         Assert.Equal(Total(list), Total(Site.Get(Page)));
     }
@@ -44,11 +44,11 @@ public class ShopClassAndFavouriteTests
     [Fact]
     public void FavouritesAreListedAndDeletedOneOrCheckedAndNoneCheckedRemovesNothing()
     {
-        Assert.Equal(new[] { 5, 4, 3, 2, 1 }, Site.Ids(Site.Get(Favourites)));
+        Assert.Equal(new[] { 40000, 5, 4, 3, 2, 1 }, Site.Ids(Site.Get(Favourites)));
         Assert.Contains("<td>羊毛围巾</td>", Site.Get(Favourites));
-        Site.Get(Favourites + "?YX_FS=Del&YX_MID=1");
+        Site.Get(Favourites + "?YX_FS=Del&YX_MID=40000");
         Site.Post(Favourites, ("YX_CH", "2"), ("YX_CH", "3"), ("Button2", "删除选中"));
         Site.Post(Favourites, ("Button2", "删除选中"));
-        Assert.Equal(new[] { 5, 4 }, Site.Ids(Site.Get(Favourites)));
+        Assert.Equal(new[] { 5, 4, 1 }, Site.Ids(Site.Get(Favourites)));
     }
 }

@@ -25,7 +25,7 @@ public partial class Admin_YX_Shop_YX_AdminClass : System.Web.UI.Page
 			{	 
 					Exc_sql.Open();
 					string SQL = "";
-					SQL = "delete from YX_shopclass where YX_shopclassid=" + Convert.ToInt16(YXMID);  
+					SQL = "delete from YX_shopclass where YX_shopclassid=" + Convert.ToInt32(YXMID);  
 					Exc_sql.YX_ExecSql(SQL);
 					Exc_sql.Close();
 					Response.Redirect("YX_AdminClass.aspx");
@@ -35,7 +35,7 @@ public partial class Admin_YX_Shop_YX_AdminClass : System.Web.UI.Page
 			{
 				Panel1.Visible=false;
 				string sql = "";
-				sql = "select top 1 * from YX_shopclass where YX_shopclassid=" + Convert.ToInt16(YXMID);
+				sql = "select top 1 * from YX_shopclass where YX_shopclassid=" + Convert.ToInt32(YXMID);
 				SqlDataReader dr = Exc_sql.Re_dr(sql);
 				if (dr.Read())
 				{ 

@@ -59,6 +59,7 @@ public partial class Admin_YX_Shop_YX_AdminShop : System.Web.UI.Page
                 time = DateTime.Now.AddDays(1.0);
                 USERidcookie.Expires = time;
                 Response.AppendCookie(USERidcookie);
+                dr.Close();
 
                 Response.Redirect("~/vipuser/default_vip.aspx");
                 Response.End();
@@ -71,9 +72,9 @@ public partial class Admin_YX_Shop_YX_AdminShop : System.Web.UI.Page
         if (YX_FS == "Del")
         {
             Exc_sql.Open();
-            sql = "update YX_userinfo set yx_userrank=1 where yx_userid=(select yx_shopuserid from yx_shop where yx_shopid=" + Convert.ToInt16(YX_MID) + ")";
+            sql = "update YX_userinfo set yx_userrank=1 where yx_userid=(select yx_shopuserid from yx_shop where yx_shopid=" + Convert.ToInt32(YX_MID) + ")";
             Exc_sql.YX_ExecSql(sql);
-            sql = "delete from YX_shop where YX_shopID=" + Convert.ToInt16(YX_MID);
+            sql = "delete from YX_shop where YX_shopID=" + Convert.ToInt32(YX_MID);
             Exc_sql.YX_ExecSql(sql);
             Exc_sql.Close();
             Response.Redirect("YX_AdminShop.aspx");
@@ -84,9 +85,9 @@ public partial class Admin_YX_Shop_YX_AdminShop : System.Web.UI.Page
         {
             Exc_sql.Open();
             if (tj == "1")
-                sql = "update YX_Shop set yx_shoptj=0 where yx_shopid=" + Convert.ToInt16(YX_MID);
+                sql = "update YX_Shop set yx_shoptj=0 where yx_shopid=" + Convert.ToInt32(YX_MID);
             else
-                sql = "update YX_Shop set yx_shoptj=1 where yx_shopid=" + Convert.ToInt16(YX_MID);
+                sql = "update YX_Shop set yx_shoptj=1 where yx_shopid=" + Convert.ToInt32(YX_MID);
             Exc_sql.YX_ExecSql(sql);
             Exc_sql.Close();
             Response.Redirect("YX_AdminShop.aspx");
@@ -97,9 +98,9 @@ public partial class Admin_YX_Shop_YX_AdminShop : System.Web.UI.Page
         {
             Exc_sql.Open();
             if (ShopFlag == "1")
-                sql = "update YX_Shop set yx_ShopFlag=0 where yx_shopid=" + Convert.ToInt16(YX_MID);
+                sql = "update YX_Shop set yx_ShopFlag=0 where yx_shopid=" + Convert.ToInt32(YX_MID);
             else
-                sql = "update YX_Shop set yx_ShopFlag=1 where yx_shopid=" + Convert.ToInt16(YX_MID);
+                sql = "update YX_Shop set yx_ShopFlag=1 where yx_shopid=" + Convert.ToInt32(YX_MID);
             Exc_sql.YX_ExecSql(sql);
             Exc_sql.Close();
             Response.Redirect("YX_AdminShop.aspx");
@@ -213,15 +214,15 @@ public partial class Admin_YX_Shop_YX_AdminShop : System.Web.UI.Page
         Label2.Text = "共有" + pg.DataSourceCount + "条记录　" + pg.PageSize + "/页";
         if (!pg.IsFirstPage)
         {
-            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (Convert.ToInt32(curpage) - 1).ToString() + "&Stat=" + Request["Stat"];
+            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (Convert.ToInt32(curpage) - 1).ToString() + "&Stat=" + Request["Stat"] + "&searchtype=" + searchtype + "&keyword=" + Server.UrlEncode(keyword);
         }
-        start.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=1&Stat=" + Request["Stat"];
+        start.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=1&Stat=" + Request["Stat"] + "&searchtype=" + searchtype + "&keyword=" + Server.UrlEncode(keyword);
 
         if (!pg.IsLastPage)
         {
-            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (Convert.ToInt32(curpage) + 1).ToString() + "&Stat=" + Request["Stat"];
+            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (Convert.ToInt32(curpage) + 1).ToString() + "&Stat=" + Request["Stat"] + "&searchtype=" + searchtype + "&keyword=" + Server.UrlEncode(keyword);
         }
-        max.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + pg.PageCount.ToString() + "&Stat=" + Request["Stat"];
+        max.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + pg.PageCount.ToString() + "&Stat=" + Request["Stat"] + "&searchtype=" + searchtype + "&keyword=" + Server.UrlEncode(keyword);
         int i;
         if (!IsPostBack)
         {
@@ -445,6 +446,7 @@ public partial class Admin_YX_Shop_YX_AdminShop : System.Web.UI.Page
             {
                 ht.Add(dr["YX_ID"], dr["YX_Name"]);
             }
+            dr.Close();
             Cache.Insert("shopgrade", ht);
         }
         ht = (Hashtable)Cache.Get("shopgrade");

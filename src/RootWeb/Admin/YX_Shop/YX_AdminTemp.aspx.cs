@@ -25,7 +25,7 @@ public partial class Admin_YX_Shop_YX_AdminTemp : System.Web.UI.Page
         {
             Exc_sql.Open();
             string sql;
-            sql = "delete from YX_ShopTemplate where YX_id=" + Convert.ToInt16(YX_MID);
+            sql = "delete from YX_ShopTemplate where YX_id=" + Convert.ToInt32(YX_MID);
             Exc_sql.YX_ExecSql(sql);
             Exc_sql.Close();
             Response.Redirect("YX_AdminTemp.aspx");
@@ -39,7 +39,7 @@ public partial class Admin_YX_Shop_YX_AdminTemp : System.Web.UI.Page
             imgUrl.Visible = true;
             Label3.Visible = true;
             string sql;
-            sql = "select top 1 * from YX_ShopTemplate where YX_id=" + Convert.ToInt16(YX_MID);
+            sql = "select top 1 * from YX_ShopTemplate where YX_id=" + Convert.ToInt32(YX_MID);
             SqlDataReader dr = Exc_sql.Re_dr(sql);
             if (dr.Read())
             {
@@ -60,7 +60,7 @@ public partial class Admin_YX_Shop_YX_AdminTemp : System.Web.UI.Page
             sql = "update YX_ShopTemplate set YX_default=0";
             Exc_sql.YX_ExecSql(sql);
 
-            sql = "update YX_ShopTemplate set YX_default=1 where yx_id=" + Convert.ToInt16(YX_MID);
+            sql = "update YX_ShopTemplate set YX_default=1 where yx_id=" + Convert.ToInt32(YX_MID);
             Exc_sql.YX_ExecSql(sql);
             Exc_sql.Close();
             Response.Redirect("YX_AdminTemp.aspx");

@@ -597,6 +597,7 @@ public partial class Admin_YX_shop_YX_Consume : System.Web.UI.Page
                 string[] s = id.Split(',');
                 for (int i = 0; i < s.Length; i++)
                 {
+                    guastart = "";
                     sql = "select yx_guastart,yx_shopuserid,yx_shopclass from YX_Shop where YX_ShopID=" + Convert.ToInt32(s[i]) + "";
                     SqlDataReader Exc_dr = Exc_sql.Re_dr(sql);
                     if (Exc_dr.Read())

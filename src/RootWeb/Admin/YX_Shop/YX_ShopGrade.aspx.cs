@@ -37,6 +37,7 @@ public partial class Admin_YX_shop_YX_ShopGrade : System.Web.UI.Page
         this.rblShopGrade.DataTextField = "YX_Name";
         this.rblShopGrade.DataValueField = "YX_ID";
         this.rblShopGrade.DataBind();
+        sdr.Close();
     }
 
     private int GetShopGrade()

@@ -26,7 +26,7 @@ public partial class Admin_YX_user_YX_UserCollection : System.Web.UI.Page
 				{
 					
 					Exc_sql.Open();
-					SQL = "delete from YX_Collection where YX_ID=" + Convert.ToInt16(YXMID);  
+					SQL = "delete from YX_Collection where YX_ID=" + Convert.ToInt32(YXMID);  
 					Exc_sql.YX_ExecSql(SQL);
 					Exc_sql.Close();
 					Response.Redirect("YX_UserCollection.aspx");
@@ -195,7 +195,7 @@ public partial class Admin_YX_user_YX_UserCollection : System.Web.UI.Page
    {
 		Exc_sql.Open();
         string id = Request.Form["YX_CH"];//接收CheckBox选中的值 
-        if (id != null && !Regex.IsMatch(id, @"^\d+(\s*,\s*\d+)*$"))
+        if (id == null || !Regex.IsMatch(id, @"^\d+(\s*,\s*\d+)*$"))
         {
             id = "0";
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -13,15 +14,15 @@ namespace CHP.ProductPages
             return "YX_VipUser";
         }
 
-        //AES 加密，密钥为 web.config 的 CookieKey，结果为 Base64
+        //AES 加密，密钥为 web.config 的 CookieKey，每次随机 IV，结果为 IV 与密文的 Base64
         public static string Encrypt(string text)
         {
             using (Aes aes = Aes.Create())
             {
                 aes.Key = Encoding.UTF8.GetBytes(ConfigurationManager.AppSettings["CookieKey"]);
-                aes.IV = new byte[16];
                 byte[] data = Encoding.UTF8.GetBytes(text);
-                return Convert.ToBase64String(aes.CreateEncryptor().TransformFinalBlock(data, 0, data.Length));
+                byte[] cipher = aes.CreateEncryptor().TransformFinalBlock(data, 0, data.Length);
+                return Convert.ToBase64String(aes.IV.Concat(cipher).ToArray());
             }
         }
     }
