@@ -124,13 +124,13 @@ public partial class Admin_YX_Shop_YX_AdminClass : System.Web.UI.Page
 		//表示当前页不是第一页时，link可用 
 		if (!pds.IsFirstPage)
 		{
-			prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (Convert.ToInt32(CurPage) - 1)+"&Stat="+Request["Stat"]+"&order="+Request["order"];
+			prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (CurPage - 1)+"&Stat="+Request["Stat"]+"&order="+Request["order"];
 		}
 		start.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=1&Stat="+Request["Stat"]+"&order="+Request["order"];
 		//表示当前页不是最后一页时，link可用 
 		if (!pds.IsLastPage)
 		{
-			next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (Convert.ToInt32(CurPage) + 1)+"&Stat="+Request["Stat"]+"&order="+Request["order"];
+			next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (CurPage + 1)+"&Stat="+Request["Stat"]+"&order="+Request["order"];
 		}
 		max.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + pds.PageCount+"&Stat="+Request["Stat"]+"&order="+Request["order"];
 		if (!IsPostBack)
@@ -181,13 +181,13 @@ public partial class Admin_YX_Shop_YX_AdminClass : System.Web.UI.Page
 		//表示当前页不是第一页时，link可用 
 		if (!pds.IsFirstPage)
 		{
-			prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (Convert.ToInt32(CurPage) - 1)+"&Stat="+Request["Stat"]+"&order="+Request["order"];
+			prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (CurPage - 1)+"&Stat="+Request["Stat"]+"&order="+Request["order"];
 		}
 		start.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=1&Stat="+Request["Stat"]+"&order="+Request["order"];
 		//表示当前页不是最后一页时，link可用 
 		if (!pds.IsLastPage)
 		{
-			next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (Convert.ToInt32(CurPage) + 1)+"&Stat="+Request["Stat"]+"&order="+Request["order"];
+			next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (CurPage + 1)+"&Stat="+Request["Stat"]+"&order="+Request["order"];
 		}
 		max.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + pds.PageCount+"&Stat="+Request["Stat"]+"&order="+Request["order"];
 		if (!IsPostBack)

@@ -33,7 +33,7 @@ public partial class Admin_YX_Shop_YX_AdminShop : System.Web.UI.Page
 
         if (Request["keyword"] != null)
         {
-            keyword = Request["keyword"].ToString();
+            keyword = Request["keyword"];
         }
 
         if (YX_FS == "Login")
@@ -214,13 +214,13 @@ public partial class Admin_YX_Shop_YX_AdminShop : System.Web.UI.Page
         Label2.Text = "共有" + pg.DataSourceCount + "条记录　" + pg.PageSize + "/页";
         if (!pg.IsFirstPage)
         {
-            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (Convert.ToInt32(curpage) - 1).ToString() + "&Stat=" + Request["Stat"] + "&searchtype=" + searchtype + "&keyword=" + Server.UrlEncode(keyword);
+            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (curpage - 1).ToString() + "&Stat=" + Request["Stat"] + "&searchtype=" + searchtype + "&keyword=" + Server.UrlEncode(keyword);
         }
         start.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=1&Stat=" + Request["Stat"] + "&searchtype=" + searchtype + "&keyword=" + Server.UrlEncode(keyword);
 
         if (!pg.IsLastPage)
         {
-            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (Convert.ToInt32(curpage) + 1).ToString() + "&Stat=" + Request["Stat"] + "&searchtype=" + searchtype + "&keyword=" + Server.UrlEncode(keyword);
+            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (curpage + 1).ToString() + "&Stat=" + Request["Stat"] + "&searchtype=" + searchtype + "&keyword=" + Server.UrlEncode(keyword);
         }
         max.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + pg.PageCount.ToString() + "&Stat=" + Request["Stat"] + "&searchtype=" + searchtype + "&keyword=" + Server.UrlEncode(keyword);
         int i;
@@ -272,13 +272,13 @@ public partial class Admin_YX_Shop_YX_AdminShop : System.Web.UI.Page
         Label2.Text = "共有" + pg.DataSourceCount + "条记录　" + pg.PageSize + "/页";
         if (!pg.IsFirstPage)
         {
-            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (Convert.ToInt32(curpage) - 1).ToString() + "&Stat=" + Request["Stat"];
+            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (curpage - 1).ToString() + "&Stat=" + Request["Stat"];
         }
         start.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=1&Stat=" + Request["Stat"];
 
         if (!pg.IsLastPage)
         {
-            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (Convert.ToInt32(curpage) + 1).ToString() + "&Stat=" + Request["Stat"];
+            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (curpage + 1).ToString() + "&Stat=" + Request["Stat"];
         }
         max.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + pg.PageCount.ToString() + "&Stat=" + Request["Stat"];
         int i;

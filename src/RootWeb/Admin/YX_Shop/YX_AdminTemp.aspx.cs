@@ -135,13 +135,13 @@ public partial class Admin_YX_Shop_YX_AdminTemp : System.Web.UI.Page
         Label2.Text = "共有" + pg.DataSourceCount + "条记录　" + pg.PageSize + "/页";
         if (!pg.IsFirstPage)
         {
-            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (Convert.ToInt32(curpage) - 1).ToString() + "&Stat=" + Request["Stat"];
+            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (curpage - 1).ToString() + "&Stat=" + Request["Stat"];
         }
         start.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=1&Stat=" + Request["Stat"];
 
         if (!pg.IsLastPage)
         {
-            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (Convert.ToInt32(curpage) + 1).ToString() + "&Stat=" + Request["Stat"];
+            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (curpage + 1).ToString() + "&Stat=" + Request["Stat"];
         }
         max.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + pg.PageCount.ToString() + "&Stat=" + Request["Stat"];
         int i;
@@ -181,13 +181,13 @@ public partial class Admin_YX_Shop_YX_AdminTemp : System.Web.UI.Page
         Label2.Text = "共有" + pg.DataSourceCount + "条记录　" + pg.PageSize + "/页";
         if (!pg.IsFirstPage)
         {
-            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (Convert.ToInt32(curpage) - 1).ToString() + "&Stat=" + Request["Stat"];
+            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (curpage - 1).ToString() + "&Stat=" + Request["Stat"];
         }
         start.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=1&Stat=" + Request["Stat"];
 
         if (!pg.IsLastPage)
         {
-            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (Convert.ToInt32(curpage) + 1).ToString() + "&Stat=" + Request["Stat"];
+            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (curpage + 1).ToString() + "&Stat=" + Request["Stat"];
         }
         max.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + pg.PageCount.ToString() + "&Stat=" + Request["Stat"];
         int i;
@@ -272,14 +272,14 @@ public partial class Admin_YX_Shop_YX_AdminTemp : System.Web.UI.Page
                 _UpFile.FileLength = 500;
                 _UpFile.UploadPic(photo);
                 photostr = _UpFile._NewFileName;
-                if (imgUrl.Text.ToString() != "")
+                if (imgUrl.Text != "")
                 {
-                    System.IO.File.Delete(Server.MapPath("~") + imgUrl.Text.ToString());
+                    System.IO.File.Delete(Server.MapPath("~") + imgUrl.Text);
                 }
             }
             else
             {
-                photostr = imgUrl.Text.ToString();
+                photostr = imgUrl.Text;
             }
             str = "update YX_ShopTemplate set YX_shopTemplatename='" + SqlText(expla) + "',yx_shoptemplateexc='" + SqlText(typebookstr) + "',yx_shoptemppic='" + SqlText(photostr) + "',yx_cssname='" + SqlText(impressstr) + "' where YX_id=" + Convert.ToInt32(HiddenField1.Value) + "";
             Exc_sql.YX_ExecSql(str);

@@ -350,12 +350,12 @@ public partial class Admin_YX_shop_YX_Consume : System.Web.UI.Page
         if (!pds.IsFirstPage)
         {
 
-            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (Convert.ToInt32(i) - 1);
+            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (i - 1);
         }
         start.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=1";
         if (!pds.IsLastPage)
         {
-            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (Convert.ToInt32(i) + 1).ToString();
+            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (i + 1).ToString();
         }
         max.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + pds.PageCount;
 
@@ -396,12 +396,12 @@ public partial class Admin_YX_shop_YX_Consume : System.Web.UI.Page
         if (!pds.IsFirstPage)
         {
 
-            prevs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + (Convert.ToInt32(i) - 1) + "&falg=shop";
+            prevs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + (i - 1) + "&falg=shop";
         }
         starts.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=1&falg=shop";
         if (!pds.IsLastPage)
         {
-            nexts.NavigateUrl = Request.CurrentExecutionFilePath + "?ipages=" + (Convert.ToInt32(i) + 1).ToString() + "&falg=shop";
+            nexts.NavigateUrl = Request.CurrentExecutionFilePath + "?ipages=" + (i + 1).ToString() + "&falg=shop";
         }
         maxs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + pds.PageCount + "&falg=shop";
 
@@ -440,12 +440,12 @@ public partial class Admin_YX_shop_YX_Consume : System.Web.UI.Page
         if (!pds.IsFirstPage)
         {
 
-            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (Convert.ToInt32(i) - 1);
+            prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (i - 1);
         }
         start.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=1";
         if (!pds.IsLastPage)
         {
-            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (Convert.ToInt32(i) + 1).ToString();
+            next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (i + 1).ToString();
         }
         max.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + pds.PageCount;
 
@@ -506,12 +506,12 @@ public partial class Admin_YX_shop_YX_Consume : System.Web.UI.Page
         if (!pds.IsFirstPage)
         {
 
-            prevs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + (Convert.ToInt32(i) - 1) + "&falg=shop";
+            prevs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + (i - 1) + "&falg=shop";
         }
         starts.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=1&falg=shop";
         if (!pds.IsLastPage)
         {
-            nexts.NavigateUrl = Request.CurrentExecutionFilePath + "?ipages=" + (Convert.ToInt32(i) + 1).ToString() + "&falg=shop";
+            nexts.NavigateUrl = Request.CurrentExecutionFilePath + "?ipages=" + (i + 1).ToString() + "&falg=shop";
         }
         maxs.NavigateUrl = Request.CurrentExecutionFilePath + "?iPages=" + pds.PageCount + "&falg=shop";
 
@@ -538,7 +538,7 @@ public partial class Admin_YX_shop_YX_Consume : System.Web.UI.Page
         try
         {
             Exc_sql.Open();
-            double moeny = Convert.ToDouble(Text_moeny.Text.ToString());
+            double moeny = Convert.ToDouble(Text_moeny.Text);
             sql = "update YX_ProductClass set yx_money=" + moeny + " where yx_id=" + Convert.ToInt32(Label5.Text) + "";
             Exc_sql.YX_ExecSql(sql);
             ChangeHope.ChangeHope_fc.Show_Msg("操作成功", "?falg=mager");

@@ -88,13 +88,13 @@ public partial class Admin_YX_user_YX_UserCollection : System.Web.UI.Page
 		//表示当前页不是第一页时，link可用 
 		if (!pds.IsFirstPage)
 		{
-			prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (Convert.ToInt32(CurPage) - 1);
+			prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (CurPage - 1);
 		}
 		start.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=1";
 		//表示当前页不是最后一页时，link可用 
 		if (!pds.IsLastPage)
 		{
-			next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (Convert.ToInt32(CurPage) + 1);
+			next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (CurPage + 1);
 		}
 		max.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + pds.PageCount;
 		if (!IsPostBack)
@@ -143,13 +143,13 @@ public partial class Admin_YX_user_YX_UserCollection : System.Web.UI.Page
 		//表示当前页不是第一页时，link可用 
 		if (!pds.IsFirstPage)
 		{
-			prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (Convert.ToInt32(CurPage) - 1);
+			prev.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + (CurPage - 1);
 		}
 		start.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=1";
 		//表示当前页不是最后一页时，link可用 
 		if (!pds.IsLastPage)
 		{
-			next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (Convert.ToInt32(CurPage) + 1);
+			next.NavigateUrl = Request.CurrentExecutionFilePath + "?ipage=" + (CurPage + 1);
 		}
 		max.NavigateUrl = Request.CurrentExecutionFilePath + "?iPage=" + pds.PageCount;
 		if (!IsPostBack)
