@@ -46,9 +46,6 @@ public partial class Admin_YX_Shop_YX_AdminShop : System.Web.UI.Page
 
                 HttpCookie USERidcookie = new HttpCookie(ProductCMS.GetCookieName());
                 int num = Convert.ToInt32(dr["YX_LoginNum"]);
-                DateTime time;
-                DateTime time2 = DateTime.Now;
-                string retrunstr = time2.ToString();
 
                 USERidcookie.Values.Add("CH_username", ProductCMS.Encrypt(dr[1].ToString()));
                 USERidcookie.Values.Add("CH_userid", dr[0].ToString());
@@ -56,8 +53,7 @@ public partial class Admin_YX_Shop_YX_AdminShop : System.Web.UI.Page
 
 
                 USERidcookie.HttpOnly = false;
-                time = DateTime.Now.AddDays(1.0);
-                USERidcookie.Expires = time;
+                USERidcookie.Expires = DateTime.Now.AddDays(1.0);
                 Response.AppendCookie(USERidcookie);
                 dr.Close();
 
