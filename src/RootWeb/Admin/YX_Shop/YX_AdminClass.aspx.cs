@@ -245,7 +245,6 @@ public partial class Admin_YX_Shop_YX_AdminClass : System.Web.UI.Page
 		ChangeHope.YX_sql delSql=new ChangeHope.YX_sql();
 		delSql.Open();
         string id = Request.Form["YX_CH"];//接收CheckBox选中的值 
-        string opeat=DropDownList1.SelectedValue;
         string sql = "";
 		if(id != "" && id != null && Regex.IsMatch(id, @"^\d+(\s*,\s*\d+)*$"))
         {

@@ -234,14 +234,13 @@ public partial class Admin_YX_Shop_YX_AdminTemp : System.Web.UI.Page
     {
         string photostr = "";
         string str = "";
-        string expla;
-        string typebookstr;
-        string impressstr;
+        string namestr;
+        string explainstr;
+        string cssstr;
 
-        expla = Request.Form["TextBox1"].ToString();
-        typebookstr = Request.Form["TextBox3"].ToString();
-        expla = Request.Form["TextBox1"].ToString();//标题
-        impressstr = Request.Form["TextBox2"].ToString();//css名称
+        explainstr = Request.Form["TextBox3"].ToString();
+        namestr = Request.Form["TextBox1"].ToString();//标题
+        cssstr = Request.Form["TextBox2"].ToString();//css名称
         if (HiddenField1.Value == "")
         {
             if (photo.FileName.Trim() != null && photo.FileName.Trim() != "")
@@ -254,7 +253,7 @@ public partial class Admin_YX_Shop_YX_AdminTemp : System.Web.UI.Page
                 _UpFile.UploadPic(photo);
                 photostr = _UpFile._NewFileName;
             }
-            str = "insert into YX_ShopTemplate(YX_shopTemplatename,yx_shoptemplateexc,yx_shoptemppic,yx_cssname) values('" + SqlText(expla) + "','" + SqlText(typebookstr) + "','" + SqlText(photostr) + "','" + SqlText(impressstr) + "')";
+            str = "insert into YX_ShopTemplate(YX_shopTemplatename,yx_shoptemplateexc,yx_shoptemppic,yx_cssname) values('" + SqlText(namestr) + "','" + SqlText(explainstr) + "','" + SqlText(photostr) + "','" + SqlText(cssstr) + "')";
             Exc_sql.YX_ExecSql(str);
             Exc_sql.Close();
             ChangeHope_fc.Show_Msg("增加成功", "YX_AdminTemp.aspx");
@@ -281,7 +280,7 @@ public partial class Admin_YX_Shop_YX_AdminTemp : System.Web.UI.Page
             {
                 photostr = imgUrl.Text;
             }
-            str = "update YX_ShopTemplate set YX_shopTemplatename='" + SqlText(expla) + "',yx_shoptemplateexc='" + SqlText(typebookstr) + "',yx_shoptemppic='" + SqlText(photostr) + "',yx_cssname='" + SqlText(impressstr) + "' where YX_id=" + Convert.ToInt32(HiddenField1.Value) + "";
+            str = "update YX_ShopTemplate set YX_shopTemplatename='" + SqlText(namestr) + "',yx_shoptemplateexc='" + SqlText(explainstr) + "',yx_shoptemppic='" + SqlText(photostr) + "',yx_cssname='" + SqlText(cssstr) + "' where YX_id=" + Convert.ToInt32(HiddenField1.Value) + "";
             Exc_sql.YX_ExecSql(str);
             Exc_sql.Close();
             ChangeHope_fc.Show_Msg("修改成功", "YX_AdminTemp.aspx");

@@ -19,8 +19,8 @@ public partial class Admin_YX_shop_YX_Consume : System.Web.UI.Page
     string shopclassid = "";
     string keyword = "";
     string searchtype = "1";
-    double moeny;
-    double moenys;
+    double usermoney;
+    double classmoney;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -111,14 +111,14 @@ public partial class Admin_YX_shop_YX_Consume : System.Web.UI.Page
                 if (guastart == "2")
                 {
                     sql = "select yx_money from yx_userinfo where yx_userid=" + shopuserid + "";
-                    moeny = Convert.ToDouble(Exc_sql.YX_GetObj(sql).ToString());
+                    usermoney = Convert.ToDouble(Exc_sql.YX_GetObj(sql).ToString());
                     sql = "select yx_money from YX_ProductClass where yx_id=" + shopclassid + "";
-                    moenys = Convert.ToDouble(Exc_sql.YX_GetObj(sql).ToString());
-                    if (moeny >= moenys)
+                    classmoney = Convert.ToDouble(Exc_sql.YX_GetObj(sql).ToString());
+                    if (usermoney >= classmoney)
                     {
                         sql = "update YX_Shop set yx_guastart=1 where YX_ShopID=" + Convert.ToInt32(HttpContext.Current.Request["YX_MID"]) + "";
                         Exc_sql.YX_ExecSql(sql);
-                        sql = "update YX_UserInfo set yx_money=yx_money-" + moenys + " where yx_userid=" + shopuserid + "";
+                        sql = "update YX_UserInfo set yx_money=yx_money-" + classmoney + " where yx_userid=" + shopuserid + "";
                         Exc_sql.YX_ExecSql(sql);
                     }
                     else
@@ -538,8 +538,8 @@ public partial class Admin_YX_shop_YX_Consume : System.Web.UI.Page
         try
         {
             Exc_sql.Open();
-            double moeny = Convert.ToDouble(Text_moeny.Text);
-            sql = "update YX_ProductClass set yx_money=" + moeny + " where yx_id=" + Convert.ToInt32(Label5.Text) + "";
+            double money = Convert.ToDouble(Text_moeny.Text);
+            sql = "update YX_ProductClass set yx_money=" + money + " where yx_id=" + Convert.ToInt32(Label5.Text) + "";
             Exc_sql.YX_ExecSql(sql);
             ChangeHope.ChangeHope_fc.Show_Msg("操作成功", "?falg=mager");
 
@@ -610,14 +610,14 @@ public partial class Admin_YX_shop_YX_Consume : System.Web.UI.Page
                     if (guastart == "2")
                     {
                         sql = "select yx_money from yx_userinfo where yx_userid=" + shopuserid + "";
-                        moeny = Convert.ToDouble(Exc_sql.YX_GetObj(sql).ToString());
+                        usermoney = Convert.ToDouble(Exc_sql.YX_GetObj(sql).ToString());
                         sql = "select yx_money from YX_ProductClass where yx_id=" + shopclassid + "";
-                        moenys = Convert.ToDouble(Exc_sql.YX_GetObj(sql).ToString());
-                        if (moeny >= moenys)
+                        classmoney = Convert.ToDouble(Exc_sql.YX_GetObj(sql).ToString());
+                        if (usermoney >= classmoney)
                         {
                             sql = "update YX_Shop set yx_guastart=1 where YX_ShopID=" + Convert.ToInt32(s[i]) + "";
                             Exc_sql.YX_ExecSql(sql);
-                            sql = "update YX_UserInfo set yx_money=yx_money-" + moenys + " where yx_userid=" + shopuserid + "";
+                            sql = "update YX_UserInfo set yx_money=yx_money-" + classmoney + " where yx_userid=" + shopuserid + "";
                             Exc_sql.YX_ExecSql(sql);
                         }
                     }
